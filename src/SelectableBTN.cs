@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class SelectableBTN : CYRETIXButton
+{
+	bool b_Selected;
+	
+	public void ToggleSelected( bool _b )
+	{
+		b_Selected = _b;
+		
+		if( m_Icon != null )
+		{
+			m_Icon.alpha = b_Selected ? 1f : 0.1f;
+		}
+		
+		if( m_Label != null )
+		{
+			m_Label.alpha = b_Selected ? 1f : 0.1f;
+		}
+	}
+	
+	/// <summary>
+	/// A selected button ignores clicks. The action then runs twice: here, and again through the
+	/// base click path.
+	/// </summary>
+	protected override void OnClick()
+	{
+		if( b_Selected == true )
+		{
+			return;
+		}
+		
+		DoClickAction();
+		
+		base.OnClick();
+	}
+}
