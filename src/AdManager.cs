@@ -58,10 +58,8 @@ public class AdManager : MonoBehaviour
 		// editor; otherwise polling is switched off.
 		if( ADCP.GetInstance() == null || PlatformSetup.b_Online == false || Application.isEditor )
 		{
-			return;
+			this.enabled = false;
 		}
-		
-		this.enabled = false;
 	}
 	
 	void Update()

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// No IsReady override, so it inherits false and never reports ready. The share and invite fields
-/// are not read here.
+/// Like IAPSetup and MoreGamesSetup in this offline form it is always ready. The share and invite
+/// fields are not read here.
 /// </summary>
 public class FBSetup : CompSetup
 {
@@ -28,5 +28,10 @@ public class FBSetup : CompSetup
 	
 	public override void Activate()
 	{
+	}
+	
+	public override bool IsReady()
+	{
+		return true;
 	}
 }

@@ -317,6 +317,7 @@ public class Game : MonoBehaviour {
 				runTimer = false;
 				currentObj = ParkingObjective.PARKED;
 				uiObject.BroadcastMessage("OnLevelComplete", starRating);
+				uiObject.BroadcastMessage("setScore", currentScore);
 				sounds.NextLevel();
 				carScript.Clear();
 		}

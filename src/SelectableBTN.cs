@@ -20,8 +20,7 @@ public class SelectableBTN : CYRETIXButton
 	}
 	
 	/// <summary>
-	/// A selected button ignores clicks. The action then runs twice: here, and again through the
-	/// base click path.
+	/// A selected button ignores clicks; otherwise the base click path runs the action once.
 	/// </summary>
 	protected override void OnClick()
 	{
@@ -29,8 +28,6 @@ public class SelectableBTN : CYRETIXButton
 		{
 			return;
 		}
-		
-		DoClickAction();
 		
 		base.OnClick();
 	}

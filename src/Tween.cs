@@ -1,9 +1,5 @@
 using UnityEngine;
 
-public delegate void OnTweenUpdate(TweenUpdate update);
-
-public enum TweenUpdate { End };
-
 public class Tween : MonoBehaviour
 {
 	private bool	isTweening;

@@ -42,7 +42,7 @@ public class UIDamageMeter : MonoBehaviour
 			
 			Color col;
 			
-			// Example: 0.25 gives red 0.5, green 1 (yellow-green); 0.8 gives green 0, full red.
+			// Example: 0.25 gives red 0.5, green 1 (yellow-green); 0.75 gives green 0.5; 1 gives full red.
 			if(damage < 0.5f)
 			{
 				// from green to yellow
@@ -51,7 +51,7 @@ public class UIDamageMeter : MonoBehaviour
 			else
 			{
 				// from yellow to red
-				col = new Color(1.0f, (0.8f - damage) / 0.5f, 0.0f);
+				col = new Color(1.0f, (1.0f - damage) / 0.5f, 0.0f);
 			}
 			
 			MeterBar.color = col;

@@ -66,6 +66,7 @@ public class UILevelButton : MonoBehaviour
 	{
 		unlockImage.gameObject.SetActive(true);
 		levelText.gameObject.SetActive(true);
+		unlockRenderer.sprite = unplayed ? frameJustUnlocked : frameNormal;
 		
 		lockImage.gameObject.SetActive(false);
 	}

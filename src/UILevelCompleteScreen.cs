@@ -40,8 +40,8 @@ public class UILevelCompleteScreen : MonoBehaviour
 		SquareAdBH.Instance.Toggle(true); //toggle adds
 		CYRETIX_Tractor.ToggleControls(false); //disable controls
 		
-		// loadedLevel is the scene's build index, so that is the number shown.
-		textMesh.text = "Level " + Application.loadedLevel + " Complete!";
+		// The level's number is its scene's build index less the scenes before the levels.
+		textMesh.text = "Level " + (Application.loadedLevel - Globals.GL_OFFSET_TO_LEVEL) + " Complete!";
 		textMeshShadow.text = textMesh.text;
 		
 		uiFader.Enable();

@@ -3,6 +3,8 @@ using UnityEngine;
 public class UITimeScreen : MonoBehaviour
 {
 	public string[] timeMessages;
+	public string[] crashMessages;
+	public string[] cargoLostMessages;
 	public TextMesh textMesh;
 	public UIFader uiFader;
 	public GameObject fader;
@@ -17,13 +19,31 @@ public class UITimeScreen : MonoBehaviour
 	
 	void OnOutOfTime()
 	{
+		show(timeMessages);
+	}
+	
+	void OnCrash()
+	{
+		show(crashMessages);
+	}
+	
+	void OnCargoLost()
+	{
+		show(cargoLostMessages);
+	}
+	
+	/// <summary>
+	/// A time-out, crash or lost cargo ends the level the same way; only the message differs.
+	/// </summary>
+	void show(string[] messages)
+	{
 		Tween.TweenTranslate(gameObject, new Vector3(CYRETIX_Tractor.f_MENUPOS, 0f), 0.5f, OnEntryTweenComplete);
 		SquareAdBH.Instance.Toggle(true); //toggle adds
 		CYRETIX_Tractor.ToggleControls(false); //disable controls
 		
 		// The int Range excludes the max, so any message can be picked. An empty array throws
 		// here.
-		textMesh.text = timeMessages[Random.Range(0,timeMessages.Length)];
+		textMesh.text = messages[Random.Range(0,messages.Length)];
 		uiFader.Enable();
 	}
 	

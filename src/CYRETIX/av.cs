@@ -17,7 +17,6 @@ public enum ParkState{NotAvailable=0,Parked=1, NotParked=2};
 public enum ParkingObjective{NONE=0,PARK_TRAILER,PARK_TRUCK,PARKED};
 public enum APIMode{Sandbox,Dev,Alpha,Beta,Live};
 public enum PlatformType{NONE=0,GPlay,IOS,Amazon,WP8,Win,OSX,Web};
-public enum ASMBTN_AnimType{NONE = 0,TOUCH_BOUNCE,LEFT_BOUNCE,RIGHT_BOUNCE,};
 #region DELEGATES
 public delegate void UserCallback(FOGUser user);
 public delegate void IntegerArrayCallback(Int32[] response);
