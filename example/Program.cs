@@ -4,13 +4,8 @@ using System;
 
 public static class Program
 {
-	public static void Main( string[] args )
+	public static void Main()
 	{
-		if( args.Length > 0 )
-		{
-			Console.WriteLine( Player.Actions );
-			return;
-		}
 		Scenes.Start();
 		string line;
 		while( ( line = Console.ReadLine() ) != null )

@@ -410,10 +410,10 @@ public static class Scenes
 		UIParkingIndicator parking = indicator.AddComponent<UIParkingIndicator>();
 		parking.truckParking = Make( "TruckParked", indicator ).AddComponent<MeshRenderer>();
 		parking.trailerParking = Make( "TrailerParked", indicator ).AddComponent<MeshRenderer>();
-		parking.truckParked = new Material( (Shader)null ) { name = "truck_parked" };
-		parking.truckNotParked = new Material( (Shader)null ) { name = "truck_not_parked" };
-		parking.trailerParked = new Material( (Shader)null ) { name = "trailer_parked" };
-		parking.trailerNotParked = new Material( (Shader)null ) { name = "trailer_not_parked" };
+		parking.truckParked = new Material( null ) { name = "truck_parked" };
+		parking.truckNotParked = new Material( null ) { name = "truck_not_parked" };
+		parking.trailerParked = new Material( null ) { name = "trailer_parked" };
+		parking.trailerNotParked = new Material( null ) { name = "trailer_not_parked" };
 
 		GameObject score = Make( "Score", ui );
 		UIScore scoreText = score.AddComponent<UIScore>();

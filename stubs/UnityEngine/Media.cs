@@ -35,13 +35,6 @@ namespace UnityEngine
 
 		public Material( Shader shader ) { this.shader = shader; }
 
-		public Material( Material source )
-		{
-			shader = source.shader;
-			color = source.color;
-			mainTexture = source.mainTexture;
-		}
-
 		public void SetFloat( string propertyName, float value ) { properties[propertyName] = value; }
 		public float GetFloat( string propertyName ) { return (float)properties[propertyName]; }
 		public void SetVector( string propertyName, Vector4 value ) { properties[propertyName] = value; }
@@ -63,7 +56,7 @@ namespace UnityEngine
 		/// <summary>The renderer's own material; a fresh one until one is set.</summary>
 		public Material material
 		{
-			get { return own ?? ( own = new Material( (Shader)null ) ); }
+			get { return own ?? ( own = new Material( null ) ); }
 			set { own = value; }
 		}
 	}

@@ -98,7 +98,6 @@ namespace UnityEngine
 			Host.Message( this, methodName, value, options, true );
 		}
 
-		public static GameObject Find( string name ) { return Host.objects.Find( g => g.name == name && g.activeInHierarchy ); }
 		public static GameObject FindWithTag( string tag ) { return FindGameObjectWithTag( tag ); }
 		public static GameObject FindGameObjectWithTag( string tag ) { return Host.objects.Find( g => g.tag == tag && g.activeInHierarchy ); }
 		public static GameObject[] FindGameObjectsWithTag( string tag ) { return Host.objects.FindAll( g => g.tag == tag && g.activeInHierarchy ).ToArray(); }
@@ -214,7 +213,6 @@ namespace UnityEngine
 		public Vector3 lossyScale { get { return parent == null ? localScale : Vector3.Scale( parent.lossyScale, localScale ); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
-		public int childCount { get { return children.Count; } }
 
 		public Vector3 TransformPoint( Vector3 p ) { return position + rotation * Vector3.Scale( lossyScale, p ); }
 
