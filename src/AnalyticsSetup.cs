@@ -21,11 +21,11 @@ public class AnalyticsSetup : CompSetup
 	
 	public override void Activate()
 	{
+		b_Ready = true;
 	}
 	
 	/// <summary>
-	/// Offline or in the editor counts as ready; online it waits on b_Ready, which nothing here
-	/// sets.
+	/// Offline or in the editor counts as ready; online it waits on b_Ready, which Activate sets.
 	/// </summary>
 	public override bool IsReady()
 	{

@@ -262,8 +262,8 @@ public class Game : MonoBehaviour {
 	
 	public void PauseResume()
 	{
-		// Pause is blocked after a crash, once parked, after a timeout, or during the tutorial.
-		if(crashed == false && carParked == false && outOfTime == false && isTutorialShowing == false)
+		// Pause is blocked after a crash or lost cargo, once parked, after a timeout, or during the tutorial.
+		if(crashed == false && cargoLost == false && carParked == false && outOfTime == false && isTutorialShowing == false)
 		{
 			if(isPaused == true){
 				CYRETIX_Tractor.ToggleControls(true);

@@ -86,7 +86,7 @@ public class SquareAdBH : MonoBehaviour
 	
 	protected virtual void AdClick()
 	{
-		OBREREX.API.GoToURL( "http://www.arcadeportal.example" );
+		OBREREX.API.GoToURL( sURL );
 	}
 	
 	public virtual void Toggle( bool b )

@@ -11,12 +11,13 @@ public class BootAndMenuTests : GameTest
 		Assert.Contains( "FBSetup - CYRETIX_FB not declared.", Log );
 		Assert.Contains( "AppRatingSetup Activate", Log );
 
-		// Online, analytics waits for a readiness that nothing sets here, so the boot waits too.
+		// Online, the boot also reaches the menu, with the ad service activated.
 		Scenes.Start( Boot );
 		Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		Play( "run 1" );
-		Assert.Equal( Boot, Application.loadedLevel );
+		Assert.Equal( Globals.GL_MAIN_LEVEL, Application.loadedLevel );
 		Assert.True( PlatformSetup.b_Online );
+		Assert.True( ADCP.IsReady() );
 	}
 
 	[Fact]
@@ -114,7 +115,7 @@ public class BootAndMenuTests : GameTest
 		Assert.Same( ad, square.AD.mainTexture );
 		Assert.Equal( 220, square.BG.width );
 		Play( "click SquareAd" );
-		Assert.Contains( "OpenURL http://www.arcadeportal.example", Log );
+		Assert.Contains( "OpenURL http://ads.example/square", Log );
 
 		AdManager.ShowInterstitialAd( Find( "Ads" ) );
 		Assert.Contains( "AdManager OnInterstitialClosed fired!", Log );

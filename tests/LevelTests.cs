@@ -43,11 +43,15 @@ public class LevelTests : GameTest
 		Assert.Equal( "You crashed!", Get<TextMesh>( "TimeMessage" ).text );
 		Assert.Equal( 0f, X( "TimeScreen" ) );
 
-		// Pause is refused after a crash; Space restarts the level.
+		// Pause is refused after a crash and after lost cargo; Space restarts the level.
 		Play( "click PauseButton", "run 0.1" );
 		Assert.Equal( 1f, Time.timeScale );
 		Play( "press Space", "run 1" );
 		Assert.Equal( 0f, Get<Car>( "Truck" ).CurrentDamage );
+		Play( "collide Crate1 Ground", "run 1", "click PauseButton", "run 0.1" );
+		Assert.Equal( 1f, Time.timeScale );
+		Assert.False( Get<GUITexture>( "Gas" ).enabled );
+		Play( "press Space", "run 1" );
 
 		Play( "place Truck 0 0 0 -90 0 0", "run 0.1" );
 		Assert.True( Get<Car>( "Truck" ).crashed );
