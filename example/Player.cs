@@ -12,8 +12,10 @@ public static class Player
 	public const float Frame = 0.02f;
 
 	public const string Actions = @"Actions, one a line:
+  online URL                  before the first run: the network is reachable and the ad service
+                              serves a blank square ad with that address
   run SECONDS                 run frames for that long
-  press KEY | hold KEY | release KEY   (Space, C, Alpha1, Alpha2, Alpha3, W, A, S, D)
+  press KEY | hold KEY | release KEY   (Space, C, Alpha1, Alpha2, Alpha3, W, A, S, D, UpArrow, DownArrow, LeftArrow, RightArrow)
   axis NAME VALUE             set Vertical or Horizontal
   touch CONTROL [PHASE]       touch Gas, Brake, Left, Right or Cam (Began, Stationary, Ended)
   lift                        lift every touch
@@ -30,6 +32,10 @@ OBJECT is a name, or a path below one: Level1/Star1.";
 		if( w.Length == 0 || w[0].StartsWith( "#" ) ) return;
 		switch( w[0] )
 		{
+			case "online":
+				Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+				ADCP.Offer( new Texture2D( 1, 1 ) { name = "served square ad" }, w[1] );
+				break;
 			case "run": Run( Number( w[1] ) ); break;
 			case "press": Input.SetKey( Key( w[1] ), true ); Run( Frame ); Input.SetKey( Key( w[1] ), false ); break;
 			case "hold": Input.SetKey( Key( w[1] ), true ); break;
@@ -76,9 +82,11 @@ OBJECT is a name, or a path below one: Level1/Star1.";
 	static Vector3 Vector( string[] w, int i ) { return new Vector3( Number( w[i] ), Number( w[i + 1] ), Number( w[i + 2] ) ); }
 	static KeyCode Key( string s ) { return Enum.Parse<KeyCode>( s, true ); }
 
-	// Unity's mouse click, then NGUI's press and click; the button is up on the next frame.
+	// Unity's mouse click, then NGUI's press and click, both through an enabled collider; the button
+	// is up on the next frame.
 	static void Click( GameObject go )
 	{
+		if( !go.GetComponents<Collider>().Any( c => c.enabled ) ) return;
 		go.SendMessage( "OnMouseDown", null, SendMessageOptions.DontRequireReceiver );
 		go.SendMessage( "OnPress", true, SendMessageOptions.DontRequireReceiver );
 		go.SendMessage( "OnClick", null, SendMessageOptions.DontRequireReceiver );

@@ -36,11 +36,12 @@ public static class Scenes
 	static Texture2D Blank() { return new Texture2D( 1, 1 ); }
 	static TextMesh Text( string name, GameObject parent ) { return Make( name, parent ).AddComponent<TextMesh>(); }
 
-	static AudioSource Sound( string name, GameObject parent, float seconds, bool loop = false )
+	static AudioSource Sound( string name, GameObject parent, float seconds, bool loop = false, bool playOnAwake = false )
 	{
 		AudioSource source = Make( name, parent ).AddComponent<AudioSource>();
 		source.clip = AudioClip.Create( name, (int)( seconds * 44100 ), 1, 44100, false, false );
 		source.loop = loop;
+		source.playOnAwake = playOnAwake;
 		return source;
 	}
 
@@ -86,14 +87,14 @@ public static class Scenes
 		page.level_1_10 = Make( "Page1", menu ).transform;
 		page.level_11_20 = Make( "Page2", menu ).transform;
 		for( int n = 1; n <= 20; n++ ) LevelButton( n, n <= 10 ? page.level_1_10 : page.level_11_20, menu );
-		page.nextButton = TextButton( "Next", menu, menu, "OnClickNext" ).transform;
-		page.prevButton = TextButton( "Prev", menu, menu, "OnClickPrev" ).transform;
+		SpriteBTN prev = NguiButton<SpriteBTN>( "PrevPageButton", menu, "OnClickPrev", ASMBTN_AnimType.NONE );
+		prev.spriteNames = new string[] { "prev", "prev_pressed" };
+		page.prevButton = prev.transform;
+		page.nextButton = NguiButton<SelectableBTN>( "NextPageButton", menu, "OnClickNext", ASMBTN_AnimType.RIGHT_BOUNCE ).transform;
 
 		GameObject moreGames = Make( "MoreGames" );
 		moreGames.AddComponent<MoreGamesBTN>();
 		NguiButton<CYRETIXButton>( "MoreGamesButton", moreGames, "AdClicked", ASMBTN_AnimType.TOUCH_BOUNCE );
-		NguiButton<SpriteBTN>( "PrevPageButton", menu, "OnClickPrev", ASMBTN_AnimType.NONE ).spriteNames = new string[] { "prev", "prev_pressed" };
-		NguiButton<SelectableBTN>( "NextPageButton", menu, "OnClickNext", ASMBTN_AnimType.RIGHT_BOUNCE );
 
 		SquareAd( null );
 		AdManager ads = Make( "Ads" ).AddComponent<AdManager>();
@@ -257,7 +258,9 @@ public static class Scenes
 
 		if( n == 2 )
 		{
+			// A body of its own, so that the crates' contacts with it reach the bed and not the truck.
 			GameObject bed = Make( "Bed", truck, 0f, 1f, -1f, Globals.Tags.TRAILER );
+			bed.AddComponent<Rigidbody>();
 			Box( bed, 2f, 0.2f, 3f );
 			for( int i = 1; i <= 2; i++ )
 			{
@@ -321,11 +324,11 @@ public static class Scenes
 
 		GameObject soundObject = Make( "Sounds" );
 		GameSounds sounds = soundObject.AddComponent<GameSounds>();
-		sounds.carEngine = Sound( "Engine", soundObject, 2f, true );
+		sounds.carEngine = Sound( "Engine", soundObject, 2f, true, true );
 		sounds.crash = Sound( "CrashSound", soundObject, 1f );
 		sounds.reverse = Sound( "Reverse", soundObject, 1f, true );
-		sounds.traffic = Sound( "Traffic", soundObject, 5f, true );
-		sounds.inGameBGM = Sound( "Music", soundObject, 60f, true );
+		sounds.traffic = Sound( "Traffic", soundObject, 5f, true, true );
+		sounds.inGameBGM = Sound( "Music", soundObject, 60f, true, true );
 		sounds.levelFailBGM = Sound( "FailMusic", soundObject, 4f );
 		sounds.levelWinBGM = Sound( "WinMusic", soundObject, 4f );
 		game.sounds = sounds;

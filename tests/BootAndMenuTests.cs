@@ -42,12 +42,12 @@ public class BootAndMenuTests : GameTest
 
 		Play( "hover Level1" );
 		Assert.Equal( one.hoverColor, one.levelText.color );
-		Play( "leave Level1", "click Next", "run 0.04" );
+		Play( "leave Level1", "click NextPageButton", "run 0.6" );
 		Assert.NotEqual( one.hoverColor, one.levelText.color );
 		Assert.Equal( -30f, Find( "Page1" ).transform.position.z );
 		Assert.Equal( 0f, Find( "Page2" ).transform.position.z );
-		Assert.True( Find( "Prev" ).activeSelf );
-		Play( "click Prev", "run 0.04" );
+		Assert.True( Find( "PrevPageButton" ).activeSelf );
+		Play( "click PrevPageButton", "run 0.04" );
 		Assert.Equal( 0f, Find( "Page1" ).transform.position.z );
 
 		Play( "click Level2", "run 0.1" );
@@ -83,18 +83,24 @@ public class BootAndMenuTests : GameTest
 		moreGames.ToggleActive( false );
 		Assert.Equal( 0.25f, Get<UIWidget>( "MoreGamesButton" ).alpha );
 		Assert.False( Get<BoxCollider>( "MoreGamesButton" ).enabled );
+		Play( "click MoreGamesButton", "run 0.1" );
+		Assert.Null( Host.Find( "click" ) );
 
-		// The sprite button swaps sprites on press and release and then acts: the previous page.
+		// The previous-page button is hidden on the first page. An unselected selectable button turns
+		// the page once; the sprite button swaps sprites on press and release and then acts.
+		Play( "click PrevPageButton", "run 0.04" );
+		Assert.False( Find( "PrevPageButton" ).activeSelf );
+		Assert.Equal( 0f, Find( "Page1" ).transform.position.z );
+		Play( "click NextPageButton", "run 0.6" );
+		Assert.Equal( -30f, Find( "Page1" ).transform.position.z );
 		UISprite sprite = Get<UISprite>( "PrevPageButton" );
 		Find( "PrevPageButton" ).SendMessage( "OnPress" );
 		Assert.Equal( "prev_pressed", sprite.spriteName );
 		Play( "click PrevPageButton", "run 0.04" );
 		Assert.Equal( "prev", sprite.spriteName );
-		Assert.Equal( 30f, Find( "Page1" ).transform.position.z );
-
-		// An unselected selectable button turns the page once; a selected one ignores clicks.
-		Play( "click NextPageButton", "run 0.6" );
 		Assert.Equal( 0f, Find( "Page1" ).transform.position.z );
+
+		// A selected selectable button ignores clicks.
 		Get<SelectableBTN>( "NextPageButton" ).ToggleSelected( true );
 		Play( "click NextPageButton", "run 0.6" );
 		Assert.Equal( 0f, Find( "Page1" ).transform.position.z );
@@ -103,16 +109,17 @@ public class BootAndMenuTests : GameTest
 	[Fact]
 	public void Online_the_menu_shows_the_square_ad_the_service_serves_and_its_links_open()
 	{
-		Scenes.Start( Menu );
-		PlatformSetup.b_Online = true;
-		ADCP.Activate();
-		Texture2D ad = new Texture2D( 200, 200 );
-		ADCP.Offer( ad, "http://ads.example/square" );
-		Play( "run 0.1" );
+		// Offline there is nothing to poll, and the hidden square ad takes no click.
+		Start( Menu, "run 0.1", "click SquareAd" );
+		Assert.False( Get<AdManager>( "Ads" ).enabled );
+		Assert.DoesNotContain( "OpenURL", Log );
+
+		Start( Boot, "online http://ads.example/square", "run 1" );
+		Assert.Equal( Menu, Application.loadedLevel );
 		SquareAdBH square = Get<SquareAdBH>( "SquareAd" );
 		Assert.True( Get<AdManager>( "Ads" ).enabled );
 		Assert.True( square.b_Shown );
-		Assert.Same( ad, square.AD.mainTexture );
+		Assert.Same( ADCP.GetSquareTexture(), square.AD.mainTexture );
 		Assert.Equal( 220, square.BG.width );
 		Play( "click SquareAd" );
 		Assert.Contains( "OpenURL http://ads.example/square", Log );
@@ -127,11 +134,6 @@ public class BootAndMenuTests : GameTest
 		PlayerPrefs.SetInt( "AdStatus", 1 );
 		Play( "run 0.1" );
 		Assert.False( Get<SquareAdBH>( "SquareAd" ).b_Shown );
-
-		// Offline there is nothing to poll.
-		PlatformSetup.b_Online = false;
-		Start( Menu, "run 0.1" );
-		Assert.False( Get<AdManager>( "Ads" ).enabled );
 	}
 
 	[Fact]
@@ -148,10 +150,11 @@ public class BootAndMenuTests : GameTest
 		Play( "click RateButton" );
 		Assert.Contains( "OpenURL", Log );
 
-		UITextButton next = Get<UITextButton>( "Next" );
-		Play( "hover Next" );
-		Assert.Equal( next.highlighted, next.textMesh.color );
-		Play( "leave Next" );
-		Assert.Equal( next.normal, next.textMesh.color );
+		// A level's text button.
+		Start( CargoLevel, "run 0.1", "hover PauseButton" );
+		UITextButton pause = Get<UITextButton>( "PauseButton" );
+		Assert.Equal( pause.highlighted, pause.textMesh.color );
+		Play( "leave PauseButton" );
+		Assert.Equal( pause.normal, pause.textMesh.color );
 	}
 }

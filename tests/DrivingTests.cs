@@ -6,7 +6,7 @@ public class DrivingTests : GameTest
 	[Fact]
 	public void Keyboard_drives_brakes_and_steers_and_forward_while_rolling_back_brakes_first()
 	{
-		Start( CargoLevel, "run 0.1", "axis Vertical 1", "run 0.04" );
+		Start( CargoLevel, "run 0.1", "hold W", "run 0.04" );
 		WheelCollider wheel = Get<WheelCollider>( "WheelRL" );
 		Assert.Equal( 100f, wheel.motorTorque, 3 );
 		Assert.Equal( 0f, wheel.brakeTorque );
@@ -15,12 +15,14 @@ public class DrivingTests : GameTest
 		Assert.Equal( 0f, wheel.motorTorque );
 		Assert.Equal( 30f, wheel.brakeTorque, 3 );
 
-		Play( "velocity Truck 0 0 0", "axis Vertical 0", "run 0.04" );
+		Play( "velocity Truck 0 0 0", "release W", "run 0.04" );
 		Assert.Equal( 10f, wheel.brakeTorque, 3 );
+		Play( "hold DownArrow", "run 0.04", "release DownArrow" );
+		Assert.Equal( -100f, wheel.motorTorque, 3 );
 		Play( "hold C", "run 0.04", "release C" );
 		Assert.Equal( 100f, wheel.brakeTorque );
 
-		Play( "axis Horizontal -1", "run 0.1" );
+		Play( "hold A", "run 0.1" );
 		Assert.Equal( -6f, Get<WheelCollider>( "WheelFL" ).steerAngle, 3 );
 		Play( "run 1" );
 		Assert.Equal( -30f, Get<Car>( "Truck" ).wheelAngle, 3 );
@@ -63,14 +65,20 @@ public class DrivingTests : GameTest
 	}
 
 	[Fact]
-	public void Sounds_follow_the_truck_engine_pitch_and_reverse_beep()
+	public void Sounds_follow_the_truck_engine_pitch_and_reverse_beep_and_the_loops_stop_when_the_level_ends()
 	{
 		Start( CargoLevel, "run 0.1", "velocity Truck 0 0 5", "run 0.04" );
+		Assert.True( Get<AudioSource>( "Engine" ).isPlaying );
+		Assert.False( Get<AudioSource>( "FailMusic" ).isPlaying );
 		Assert.Equal( 1.5f, Get<AudioSource>( "Engine" ).pitch, 3 );
 		Play( "velocity Truck 0 0 -1", "run 0.04" );
 		Assert.True( Get<AudioSource>( "Reverse" ).isPlaying );
 		Play( "velocity Truck 0 0 0", "run 0.04" );
 		Assert.False( Get<AudioSource>( "Reverse" ).isPlaying );
+
+		Play( "place Truck 0 0 20", "run 1" );
+		Assert.False( Get<AudioSource>( "Engine" ).isPlaying );
+		Assert.False( Get<AudioSource>( "Music" ).isPlaying );
 	}
 
 	[Fact]

@@ -62,6 +62,7 @@ public class LevelTests : GameTest
 	{
 		Start( CargoLevel, "run 0.1", "collide Crate1 Crate2", "collide Crate2 Bed", "run 0.1" );
 		Assert.False( Get<Game>( "Game" ).IsLevelOver );
+		Assert.Equal( 0f, Get<Car>( "Truck" ).CurrentDamage );
 		Play( "collide Crate1 Ground", "run 1" );
 		Assert.Equal( "You lost the cargo!", Get<TextMesh>( "TimeMessage" ).text );
 		Assert.False( Get<GUITexture>( "Brake" ).enabled );

@@ -125,6 +125,8 @@ namespace UnityEngine
 		{
 			c.awoken = true;
 			Call( c, "Awake" );
+			AudioSource source = c as AudioSource;
+			if( source != null && source.playOnAwake && source.clip != null && source.enabled ) source.Play();
 			if( c is Behaviour && ( (Behaviour)c ).enabled && c.gameObject.activeInHierarchy ) Call( c, "OnEnable" );
 		}
 
@@ -239,7 +241,7 @@ namespace UnityEngine
 		public static void OpenURL( string url ) { Debug.Log( "OpenURL " + url ); }
 	}
 
-	public enum KeyCode { None, Space, Alpha1, Alpha2, Alpha3, A, C, D, S, W }
+	public enum KeyCode { None, Space, Alpha1, Alpha2, Alpha3, A, C, D, S, W, UpArrow, DownArrow, LeftArrow, RightArrow }
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
@@ -262,11 +264,18 @@ namespace UnityEngine
 		public static bool GetKey( KeyCode key ) { return held.Contains( key ); }
 		public static bool GetKeyDown( KeyCode key ) { return pressed.Contains( key ); }
 
+		/// <summary>Unity's default keys: W/S and the up and down arrows for Vertical, A/D and the left
+		/// and right arrows for Horizontal; with none held, the value the host set.</summary>
 		public static float GetAxis( string axisName )
 		{
-			float v;
-			return axes.TryGetValue( axisName, out v ) ? v : 0f;
+			float v = 0f;
+			if( axisName == "Vertical" ) v = Held( KeyCode.W, KeyCode.UpArrow ) - Held( KeyCode.S, KeyCode.DownArrow );
+			if( axisName == "Horizontal" ) v = Held( KeyCode.D, KeyCode.RightArrow ) - Held( KeyCode.A, KeyCode.LeftArrow );
+			if( v == 0f ) axes.TryGetValue( axisName, out v );
+			return v;
 		}
+
+		static float Held( KeyCode key, KeyCode arrow ) { return GetKey( key ) || GetKey( arrow ) ? 1f : 0f; }
 
 		public static bool GetMouseButtonUp( int button ) { return button == 0 && mouseUp; }
 		public static int touchCount { get { return current.Count; } }
