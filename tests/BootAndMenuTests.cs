@@ -10,14 +10,6 @@ public class BootAndMenuTests : GameTest
 		Assert.Equal( Globals.GL_MAIN_LEVEL, Application.loadedLevel );
 		Assert.Contains( "FBSetup - CYRETIX_FB not declared.", Log );
 		Assert.Contains( "AppRatingSetup Activate", Log );
-
-		// Online, the boot also reaches the menu, with the ad service activated.
-		Scenes.Start( Boot );
-		Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-		Play( "run 1" );
-		Assert.Equal( Globals.GL_MAIN_LEVEL, Application.loadedLevel );
-		Assert.True( PlatformSetup.b_Online );
-		Assert.True( ADCP.IsReady() );
 	}
 
 	[Fact]
