@@ -310,7 +310,7 @@ public class Car : MonoBehaviour {
 					steerInputTouch = 1;
 				}
 				
-				if(camButton.GetScreenRect().Contains(currentTouch.position) && currentTouch.phase == TouchPhase.Began)
+				if(camButton && camButton.GetScreenRect().Contains(currentTouch.position) && currentTouch.phase == TouchPhase.Began)
 					Camera.main.SendMessage("changeView");
 			}
 		}
@@ -478,6 +478,6 @@ public class Car : MonoBehaviour {
 		brakeButton.enabled = state;
 		leftTurnButton.enabled = state;
 		rightTurnButton.enabled = state;
-		camButton.enabled = state;
+		if(camButton) camButton.enabled = state;
 	}
 }

@@ -14,7 +14,7 @@ public class CarParkingSpotTrigger : MonoBehaviour {
 	void OnTriggerEnter(Collider col) {
 		if(col.tag == Globals.Tags.CAR || (col.transform.parent != null && col.transform.parent.tag == Globals.Tags.CAR)) {
 			if(gameScript.CanClearLevel) {
-				Destroy(transform.GetChild(0).gameObject);
+				if(transform.childCount > 0) Destroy(transform.GetChild(0).gameObject);
 				gameScript.carParked = true;
 			}
 		}

@@ -60,7 +60,7 @@ public class Tween : MonoBehaviour
 		
 		if(timeLeft > 0f)
 		{
-			transform.Translate(speed * deltaTime);
+			transform.Translate(speed * deltaTime, Space.World);
 		}
 		else
 		{

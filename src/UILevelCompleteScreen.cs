@@ -127,7 +127,7 @@ public class UILevelCompleteScreen : MonoBehaviour
 	
 	private void OnEntryTweenComplete(TweenUpdate update)
 	{
-		isComplete = true;
+		if(update == TweenUpdate.End) isComplete = true;
 		if(update == TweenUpdate.End && anim)
 		{
 			anim.PlayAnimation();
@@ -139,7 +139,7 @@ public class UILevelCompleteScreen : MonoBehaviour
 		if(update == TweenUpdate.End)
 		{
 			// Slides 20 right, then jumps 40 back, so it ends 20 left of where the exit began.
-			transform.Translate(new Vector3(-40f,0));
+			transform.Translate(new Vector3(-40f,0), Space.World);
 			gameScript.SendMessage("BeforeLoadNextLevel");
 		}
 	}
@@ -157,7 +157,7 @@ public class UILevelCompleteScreen : MonoBehaviour
 	{
 		if(update == TweenUpdate.End)
 		{
-			transform.Translate(new Vector3(-40f,0));
+			transform.Translate(new Vector3(-40f,0), Space.World);
 			gameScript.SendMessage("OnGameMenuClick", "quit");
 		}
 	}

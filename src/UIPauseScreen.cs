@@ -49,7 +49,7 @@ public class UIPauseScreen : MonoBehaviour
 	
 	private void OnPauseComplete(TweenUpdate update)
 	{
-		isPaused = true;
+		if(update == TweenUpdate.End) isPaused = true;
 		if(update == TweenUpdate.End && anim)
 		{
 			anim.PlayAnimation();

@@ -82,7 +82,7 @@ public class UITimeScreen : MonoBehaviour
 	
 	private void OnEntryTweenComplete(TweenUpdate update)
 	{
-		isTimeOver = true;
+		if(update == TweenUpdate.End) isTimeOver = true;
 		if(update == TweenUpdate.End && anim)
 		{
 			anim.PlayAnimation();
@@ -102,7 +102,7 @@ public class UITimeScreen : MonoBehaviour
 	{
 		if(update == TweenUpdate.End)
 		{
-			transform.Translate(new Vector3(-40f,0));
+			transform.Translate(new Vector3(-40f,0), Space.World);
 			// Only the quit path turns this fader object off.
 			fader.SetActive(false);
 			GameObject.FindGameObjectWithTag(Globals.Tags.GAME).SendMessage("OnGameMenuClick", "quit");

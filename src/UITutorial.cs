@@ -34,8 +34,9 @@ public class UITutorial : MonoBehaviour
 	
 	void OnEntryTweenComplete( TweenUpdate update )
 	{
-		// Space input is ignored until the entry slide reports back.
-		isTutorialShowing = true;
+		// Space input is ignored until the entry slide ends.
+		if( update == TweenUpdate.End )
+			isTutorialShowing = true;
 		if( update == TweenUpdate.End && anim )
 			anim.PlayAnimation();
 	}
@@ -54,7 +55,8 @@ public class UITutorial : MonoBehaviour
 		{
 			// Entry and exit each slide 20 units the same way, so moving back 40 returns the panel
 			// to where it started, ready for the next TutorialStart.
-			transform.Translate(new Vector3(-40f, 0));
+			transform.Translate(new Vector3(-40f, 0), Space.World);
+			tutorialOff();
 			GameObject.FindGameObjectWithTag(Globals.Tags.GAME).SendMessage("OnTutorialComplete");
 		}
 	}

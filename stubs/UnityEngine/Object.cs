@@ -224,8 +224,9 @@ namespace UnityEngine
 		}
 
 		public Vector3 InverseTransformDirection( Vector3 d ) { return Quaternion.Inverse( rotation ) * d; }
-		public void Translate( Vector3 translation ) { position += rotation * translation; }
+		public void Translate( Vector3 translation, Space relativeTo = Space.Self ) { position += relativeTo == Space.World ? translation : rotation * translation; }
 		public void Translate( float x, float y, float z ) { Translate( new Vector3( x, y, z ) ); }
+		public int childCount { get { return children.Count; } }
 		public Transform GetChild( int index ) { return children[index]; }
 		public Transform Find( string name ) { return children.Find( c => c.name == name ); }
 
@@ -240,6 +241,7 @@ namespace UnityEngine
 	}
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+	public enum Space { World, Self }
 
 	public class HideInInspector : Attribute { }
 	public class ExecuteInEditMode : Attribute { }
