@@ -252,7 +252,7 @@ public class Game : MonoBehaviour {
 			RestartLevel();
 			break;
 		case "quit":
-			Application.LoadLevel(1);
+			Application.LoadLevel(Globals.GL_MAIN_LEVEL);
 			break;
 		case "nextlevel":
 			LoadNextLevel();
@@ -344,8 +344,9 @@ public class Game : MonoBehaviour {
 		
 		St.Log("Application.loadedLevel " + Application.loadedLevel);
 		St.Log("Globals.GL_OFFSET_TO_LEVEL " + Globals.GL_OFFSET_TO_LEVEL);
-		// Level data is keyed by scene index minus one, so scene 3 saves as level 2.
-		int finishedLevel = Application.loadedLevel - 1;
+		// Level data is keyed by scene index less the scenes before the levels, so scene 3 saves
+		// as level 2.
+		int finishedLevel = Application.loadedLevel - Globals.GL_OFFSET_TO_LEVEL;
 		St.Log("On Level Complete : " + finishedLevel + "\nStars : " + starRating);
 		Globals.DataHandling.saveLevelData(finishedLevel, starRating, currentScore);
 		

@@ -29,7 +29,7 @@ public class UITutorial : MonoBehaviour
 		currentTutorial = 0;
 		tutorialOn(currentTutorial);
 		uiFader.Enable();
-		Tween.TweenTranslate(gameObject, new Vector3(20f, 0), 0.5f, OnEntryTweenComplete );
+		Tween.TweenTranslate(gameObject, new Vector3(CYRETIX_Tractor.f_MENUPOS, 0), 0.5f, OnEntryTweenComplete );
 	}
 	
 	void OnEntryTweenComplete( TweenUpdate update )
