@@ -60,12 +60,7 @@ public class CYRETIXButton : MonoBehaviour
 			m_Label = transform.Find( "Label" ).GetComponent<UILabel>();
 		}
 		
-		Vector3 v3 = Vector3.zero;
-		v3.x += m_Widget.width;
-		v3.y += m_Widget.height;
-		v3.z = 1f;
-		
-		m_Box.size = v3;
+		m_Box.size = new Vector3( m_Widget.width, m_Widget.height, 1f );
 		
 		if( go_AnimTarget == null )
 		{

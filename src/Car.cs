@@ -74,7 +74,7 @@ public class Car : MonoBehaviour {
 	/// divides by zero.
 	/// </summary>
 	[HideInInspector] public float CurrentDamage {
-		get { return (float)currentDamage / (float)MaxDamage; }
+		get { return (float)currentDamage / MaxDamage; }
 	}
 
 	public float dragValueInSand = 25;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class Game : MonoBehaviour {
 	bool runTimer = true;
@@ -364,13 +363,10 @@ public class Game : MonoBehaviour {
 	void LoadNextLevel() {
 		St.Log("Load next level");
 		Time.timeScale = 1;
-		int count = Application.levelCount;
-		int current = Application.loadedLevel;
 		// At the last scene index it returns to the main level instead of going past the end.
-		count--;
-		if(current < count)
+		if(Application.loadedLevel < Application.levelCount - 1)
 		{
-			Application.LoadLevel(current + 1);
+			Application.LoadLevel(Application.loadedLevel + 1);
 		}
 		else
 		{
@@ -404,6 +400,4 @@ public class Game : MonoBehaviour {
 		int sec = (int)time % 60;
 		return FormatTime (min, sec);
 	}
-
-	static Dictionary<string, int> lookupTable;
 }

@@ -62,9 +62,6 @@ public class SquareAdBH : MonoBehaviour
 			AD.mainTexture = tImage;
 		}
 
-		Vector3 v3 = AD.transform.localPosition;
-		v3.z += 2f;
-		
 		// Background is 10% larger than the ad, truncated to int; a 200x200 ad gives a 220x220
 		// background.
 		float width = AD.width * 1.1f;

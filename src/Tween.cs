@@ -24,13 +24,12 @@ public class Tween : MonoBehaviour
 	/// </summary>
 	public static void TweenTranslate(GameObject objectToTween, Vector3 translation, float time, OnTweenUpdate cb = null)
 	{
-		Tween tween = objectToTween.AddComponent<Tween>() as Tween;
+		Tween tween = objectToTween.AddComponent<Tween>();
 		tween.Translate(translation, time, cb);
 	}
 	
 	public void Translate(Vector3 translation, float time, OnTweenUpdate cb)
 	{
-		speed = new Vector3();
 		// e.g. 20 units over 0.5s moves 40 units per second.
 		speed = translation/time;
 		originalPos = transform.position;
