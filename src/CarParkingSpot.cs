@@ -10,10 +10,10 @@ public class CarParkingSpot : MonoBehaviour {
 	private Game gameScript;
 	
 	private GameObject car;
-	private GameObject[] csens;
-	private int cInBound;
+	private GameObject[] carSensors;
+	private int sensorsInBound;
 	
-	private Bounds cpbound;
+	private Bounds spotBounds;
 			
 	float carSpeed;
 	float angleBetweenBoth;
@@ -33,7 +33,7 @@ public class CarParkingSpot : MonoBehaviour {
 	void Start (){
 		gameScript = GameObject.FindGameObjectWithTag(Globals.Tags.GAME).GetComponent<Game>();
 		car = GameObject.FindGameObjectWithTag(Globals.Tags.CAR);
-		csens = GameObject.FindGameObjectsWithTag(Globals.Tags.CAR_SENSOR);
+		carSensors = GameObject.FindGameObjectsWithTag(Globals.Tags.CAR_SENSOR);
 		
 		renderer.material.color = normalColor;
 
@@ -81,19 +81,19 @@ public class CarParkingSpot : MonoBehaviour {
 
 		if(car != null)
 		{
-			cpbound = collider.bounds;
+			spotBounds = collider.bounds;
 			
-			cInBound = 0;
+			sensorsInBound = 0;
 			
-			foreach(GameObject g in csens)
+			foreach(GameObject g in carSensors)
 			{
-				if(cpbound.Contains(g.transform.position))
-					cInBound++;
+				if(spotBounds.Contains(g.transform.position))
+					sensorsInBound++;
 			}
 			
 			// At least four car sensors must be inside the spot's bounds before speed and heading
 			// are checked.
-			if(cInBound >= 4)
+			if(sensorsInBound >= 4)
 			{
 				// Converts metres per second to km per hour; parked means under 0.5 km/h and
 				// within 20 degrees of the spot's up axis.

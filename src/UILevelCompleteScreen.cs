@@ -109,7 +109,7 @@ public class UILevelCompleteScreen : MonoBehaviour
 	{
 		if(!isComplete) return;
 		
-		Tween.TweenTranslate(gameObject, new Vector3(20f, 0f), 0.5f, OnResumeComplete);
+		Tween.TweenTranslate(gameObject, new Vector3(20f, 0f), 0.5f, OnRestartComplete);
 		uiFader.Disable();
 		isComplete = false;
 	}
@@ -118,7 +118,7 @@ public class UILevelCompleteScreen : MonoBehaviour
 	{
 		if(!isComplete) return;
 		
-		Tween.TweenTranslate(gameObject, new Vector3(20f, 0f), 0.5f, OnResumeCompleteExit);
+		Tween.TweenTranslate(gameObject, new Vector3(20f, 0f), 0.5f, OnQuitComplete);
 		uiFader.Disable();
 		isComplete = false;
 	}
@@ -144,7 +144,7 @@ public class UILevelCompleteScreen : MonoBehaviour
 		}
 	}
 	
-	private void OnResumeComplete(TweenUpdate update)
+	private void OnRestartComplete(TweenUpdate update)
 	{
 		if(update == TweenUpdate.End)
 		{
@@ -153,7 +153,7 @@ public class UILevelCompleteScreen : MonoBehaviour
 		}
 	}
 	
-	private void OnResumeCompleteExit(TweenUpdate update)
+	private void OnQuitComplete(TweenUpdate update)
 	{
 		if(update == TweenUpdate.End)
 		{

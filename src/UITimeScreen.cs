@@ -73,7 +73,7 @@ public class UITimeScreen : MonoBehaviour
 	{
 		if(!isTimeOver) return;
 		
-		Tween.TweenTranslate(gameObject, new Vector3(20f, 0f), 0.5f, OnResumeCompleteExit);
+		Tween.TweenTranslate(gameObject, new Vector3(20f, 0f), 0.5f, OnQuitComplete);
 		uiFader.Disable();
 		isTimeOver = false;
 	}
@@ -98,7 +98,7 @@ public class UITimeScreen : MonoBehaviour
 		}
 	}
 	
-	private void OnResumeCompleteExit(TweenUpdate update)
+	private void OnQuitComplete(TweenUpdate update)
 	{
 		if(update == TweenUpdate.End)
 		{
